@@ -1,7 +1,6 @@
 // Stand-in for the game's script hook: the script base class. The host constructs a script and
 // raises its Tick every frame; here the example or a test plays the host and calls RaiseTick.
 using System;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace GTA
@@ -10,12 +9,6 @@ namespace GTA
     {
         public event EventHandler Tick;
         public event KeyEventHandler KeyUp;
-
-        /// <summary>Pauses the calling script for ms milliseconds.</summary>
-        public static void Wait(int ms)
-        {
-            Thread.Sleep(ms);
-        }
 
         /// <summary>The host's part: one frame.</summary>
         public void RaiseTick()

@@ -2,6 +2,7 @@ using GTA;
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -72,13 +73,24 @@ namespace Speedo.Tests
         [Fact]
         public void NumPadKeysStepTheDrivingModeWithinComfortToSportPlus()
         {
-            string Mode(Keys key) => Frame(true, 0f, 0.5f, key)[2];
+            string Mode(Keys key)
+            {
+                Thread.Sleep(300);
+                return Frame(true, 0f, 0.5f, key)[2];
+            }
 
             Assert.Equal(
                 new[] { "comfort", "sport", "sport+", "sport+", "sport+", "sport", "comfort", "comfort" }
                     .Select(mode => "sprite AMG/" + mode + " 200x200 at 1060,528"),
                 new[] { Keys.NumPad8, Keys.NumPad8, Keys.NumPad8, Keys.None, Keys.NumPad5, Keys.NumPad5, Keys.NumPad5, Keys.None }
                     .Select(Mode).ToArray());
+
+            // A held key steps once per 300 ms, and the frame that steps is not held up.
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            Frame(true, 0f, 0.5f, Keys.NumPad8);
+            Frame(true, 0f, 0.5f, Keys.NumPad8);
+            Assert.InRange(clock.ElapsedMilliseconds, 0, 299);
+            Assert.Equal("sprite AMG/sport 200x200 at 1060,528", Frame(true, 0f, 0.5f)[2]);
         }
     }
 }

@@ -27,6 +27,7 @@ namespace Speedo
         private float convert;
 
         private int drivingmode;
+        private DateTime nextstep;
 
 
         public BordMisto()
@@ -78,23 +79,23 @@ namespace Speedo
                     if (Game.IsKeyPressed(Keys.NumPad8))
                     {
                     // The mode is clamped to the range 1 to 3 and does not wrap around.
-                    if (drivingmode < 3)
+                    if (drivingmode < 3 && DateTime.UtcNow >= nextstep)
                         {
                         
                         drivingmode++;
-                        // IsKeyPressed reports a held key, not a single press. Pausing the script
-                        // 300 ms makes a held key step the mode about once per 300 ms instead of
-                        // once per tick.
-                        Script.Wait(300);
+                        // IsKeyPressed reports a held key, not a single press. Letting the mode
+                        // step again only 300 ms later makes a held key step it about once per
+                        // 300 ms instead of once per tick, while every tick still draws the gauge.
+                        nextstep = DateTime.UtcNow.AddMilliseconds(300);
                     } 
                     }
                     if (Game.IsKeyPressed(Keys.NumPad5))
                     {
-                    if (drivingmode > 1)
+                    if (drivingmode > 1 && DateTime.UtcNow >= nextstep)
                     {
                         
                         drivingmode--;
-                        Script.Wait(300);
+                        nextstep = DateTime.UtcNow.AddMilliseconds(300);
                     }
                     }
 
