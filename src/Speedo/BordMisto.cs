@@ -23,8 +23,8 @@ namespace Speedo
 
         private UIText kmh;
 
+        private float speed;
         private float kiloperh;
-        private float convert;
 
         private int drivingmode;
         private DateTime nextstep;
@@ -114,14 +114,14 @@ namespace Speedo
 
                 // GET_ENTITY_SPEED gives metres per second, and 3.6 turns that into km/h, so 20
                 // m/s shows as 72.
-                kiloperh = Function.Call<float>(Hash.GET_ENTITY_SPEED, Game.Player.LastVehicle);
+                speed = Function.Call<float>(Hash.GET_ENTITY_SPEED, Game.Player.LastVehicle);
 
-                convert = kiloperh * 3.6f;
+                kiloperh = speed * 3.6f;
 
                 // The cast truncates toward zero, so 72.9 km/h is shown as "72". (1148, 668) falls
                 // inside the gauge box, which runs from 1060 to 1260 across and from 528 to 728
                 // down.
-                kmh = new UIText("" + (int)convert, new Point(1148, 668), 0.5f);
+                kmh = new UIText("" + (int)kiloperh, new Point(1148, 668), 0.5f);
                 kmh.Draw();
 
 
